@@ -18,7 +18,7 @@ namespace CommonFramework
         /// followed by lowercase, before a capital preceded by a non-capital, and between a letter
         /// and a non-letter.
         /// </summary>
-        private static Regex r = new Regex(@"
+        private static Regex camelCaseBoundaries = new Regex(@"
                 (?<=[A-Z])(?=[A-Z][a-z]) |
                  (?<=[^A-Z])(?=[A-Z]) |
                  (?<=[A-Za-z])(?=[^A-Za-z])", RegexOptions.IgnorePatternWhitespace);
@@ -97,7 +97,7 @@ namespace CommonFramework
             {
                 return null;
             }
-            return r.Replace(str, " ");
+            return camelCaseBoundaries.Replace(str, " ");
         }
 
         /// <summary>
